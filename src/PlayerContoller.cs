@@ -317,6 +317,17 @@ public class PlayerContoller : MonoBehaviour
 
     }
 
+    /// <summary>
+    /// Called by each ammo button with its type: "Light", "Heavy", "Explosive", "Shock", "Freeze"
+    /// or "Fire".
+    /// </summary>
+    public void SelectAmmoType(string AmmoType)
+    {
+
+        PlayerPrefs.SetString("AmmoType", AmmoType);
+
+    }
+
      /// <summary>
      /// Called repeatedly by InvokeRepeating. It stops once the stored count is 1 or less.
      /// </summary>
