@@ -155,6 +155,8 @@ public class GameTests : IDisposable
         Press(player.FireRateUpgrade);
         Assert.True(player.NotEnoughCoinsPanel.activeSelf);
         Assert.Equal(2, player.fireRateLevel);
+        Press(scene.playerStats.ReturnToShop);
+        Assert.False(player.NotEnoughCoinsPanel.activeSelf);
 
         for (int i = 0; i < 6; i++) Press(pm.TESTCOINS);
         for (int i = 0; i < 12; i++) Press(player.FireRateUpgrade);
