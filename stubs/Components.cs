@@ -4,7 +4,6 @@ namespace UnityEngine
 {
     public enum RigidbodyConstraints
     {
-        None = 0,
         FreezeRotation = 112,
     }
 

@@ -84,10 +84,7 @@ namespace UnityEngine
 
             foreach (MonoBehaviour script in Scripts().Where(s => s.started).ToList())
             {
-                if (script.gameObject.activeSelf && scene.Contains(script.gameObject))
-                {
-                    Send(script, "Update");
-                }
+                if (script.gameObject.activeSelf) Send(script, "Update");
             }
 
             foreach (Invocation invocation in invokes.ToList())

@@ -51,6 +51,15 @@ public class GameTests : IDisposable
         Engine.Run(0.1f);
     }
 
+    // A first-wave zombie at y 8, hit once with that ammo type.
+    ZombieStats ZombieHitWith(string ammoType)
+    {
+        SelectAmmo(ammoType);
+        ZombieStats zombie = ZombieAt(-5, 8);
+        zombie.HitTarget();
+        return zombie;
+    }
+
     static bool Alive(ZombieStats zombie) => Object.FindObjectsOfType<ZombieStats>().Contains(zombie);
 
     [Fact]
@@ -313,33 +322,25 @@ public class GameTests : IDisposable
         Assert.Equal(105, pm.coinCounter);
         Assert.Equal(2, scene.playerStats.Score);
 
-        SelectAmmo("Shock");
-        ZombieStats shocked = ZombieAt(-5, 8);
-        shocked.HitTarget();
+        ZombieStats shocked = ZombieHitWith("Shock");
         Engine.Run(0.1f);
         // One frame at full speed before the hit, then five at half speed.
         Assert.Equal(8f - 0.02f - 5 * 0.01f, shocked.transform.position.y, 3);
         Engine.Run(0.2f);
         Assert.Equal(5f, shocked.currentHealth);
 
-        SelectAmmo("Freeze");
-        ZombieStats frozen = ZombieAt(-5, 8);
-        frozen.HitTarget();
+        ZombieStats frozen = ZombieHitWith("Freeze");
         Engine.Run(0.1f);
         Assert.Equal(8f - 0.02f, frozen.transform.position.y, 3);
 
-        SelectAmmo("Explosive");
-        ZombieStats exploding = ZombieAt(-5, 8);
-        exploding.HitTarget();
+        ZombieStats exploding = ZombieHitWith("Explosive");
         Assert.Equal(10f, exploding.currentHealth);
         Engine.Run(0.3f);
         Assert.Equal(7f, exploding.currentHealth);
         Engine.Run(0.5f);
         Assert.Equal(4f, exploding.currentHealth);
 
-        SelectAmmo("Fire");
-        ZombieStats burning = ZombieAt(-5, 8);
-        burning.HitTarget();
+        ZombieStats burning = ZombieHitWith("Fire");
         Engine.Run(0.3f);
         Assert.False(Alive(burning));
     }
