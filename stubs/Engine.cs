@@ -111,11 +111,12 @@ namespace UnityEngine
         /// </summary>
         static void Physics()
         {
-            List<GameObject> bodies = scene.Where(o => o.activeSelf && o.GetComponent<Rigidbody>() != null).ToList();
-            foreach (GameObject body in bodies)
+            List<Rigidbody> rigidbodies = scene.Where(o => o.activeSelf).Select(o => o.GetComponent<Rigidbody>()).Where(r => r != null).ToList();
+            foreach (Rigidbody rigidbody in rigidbodies)
             {
-                body.transform.position += body.GetComponent<Rigidbody>().velocity * Time.deltaTime;
+                rigidbody.transform.position += rigidbody.velocity * Time.deltaTime;
             }
+            List<GameObject> bodies = rigidbodies.Select(r => r.gameObject).ToList();
             for (int i = 0; i < bodies.Count; i++)
             {
                 for (int j = i + 1; j < bodies.Count; j++)

@@ -91,7 +91,7 @@ namespace UnityEngine
     /// <summary>Invokes run in game time: nothing fires while Time.timeScale is 0.</summary>
     public class MonoBehaviour : Component
     {
-        public void Invoke(string methodName, float time) => Engine.invokes.Add(new Engine.Invocation(this, methodName, Time.time + time, 0f));
+        public void Invoke(string methodName, float time) => InvokeRepeating(methodName, time, 0f);
 
         public void InvokeRepeating(string methodName, float time, float repeatRate) =>
             Engine.invokes.Add(new Engine.Invocation(this, methodName, Time.time + time, repeatRate));
