@@ -21,6 +21,8 @@ public class ZombieStats : MonoBehaviour
     public bool Frozen;
     public GameObject FireBulletEffect;
     public bool OnFire;
+    // Set by the first death, so that hits and Updates before the deferred Destroy pay nothing more.
+    bool Dead;
     public int KillCounter;
     public int ZombieCoinReward;
     public int ZombiesDead;
@@ -123,8 +125,9 @@ public class ZombieStats : MonoBehaviour
 
 
         // If Dead
-        if (currentHealth <= 0)
+        if (currentHealth <= 0 && !Dead)
         {
+            Dead = true;
             // Death needs a PurchasingManager object in the scene. KillCounter is overwritten with
             // this zombie's reward, while ZombiesDead accumulates.
             GameObject PurchasingManager = GameObject.Find("PurchasingManager");
@@ -166,9 +169,10 @@ public class ZombieStats : MonoBehaviour
     public void HitTarget()
     {
 
-        if (currentHealth <= 0)
+        if (currentHealth <= 0 && !Dead)
         {
 
+            Dead = true;
             GameObject PurchasingManager = GameObject.Find("PurchasingManager");
             PurchasingManager purchasingscript = PurchasingManager.GetComponent<PurchasingManager>();
 

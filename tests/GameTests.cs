@@ -44,10 +44,11 @@ public class GameTests : IDisposable
         return zombie.GetComponent<ZombieStats>();
     }
 
-    // Five light rounds take a first-wave zombie's 10 health; it dies in its next Update.
+    // Five light rounds take a first-wave zombie's 10 health; two more reach it dead before its
+    // Update and the deferred Destroy, and the kill is paid and scored once.
     static void Kill(ZombieStats zombie)
     {
-        for (int i = 0; i < 5; i++) zombie.HitTarget();
+        for (int i = 0; i < 7; i++) zombie.HitTarget();
         Engine.Run(0.1f);
     }
 
