@@ -8,6 +8,8 @@ public class LootZombieStats : MonoBehaviour
 	public string AmmoType;
 	public float Damage;
 	public GameObject DeathEffect;
+	// Set by the first death, so that hits before the deferred Destroy drop no more supplies.
+	bool Dead;
 
 
 	// Use this for initialization
@@ -64,17 +66,19 @@ public class LootZombieStats : MonoBehaviour
 	}
 	public void HitTarget ()
 	{
-		// Death is checked before damage is applied, so the hit that takes health to zero or below
-		// only subtracts; the next bullet kills.
-		if (currentHealth <= 0) {
+		// Damage is applied before death is checked, so the hit that takes health to zero or below
+		// kills.
+		if (currentHealth > 0) {
+			currentHealth = (currentHealth - Damage);
+		}
+		if (currentHealth <= 0 && !Dead) {
+			Dead = true;
 			GameObject PurchasingManagerObject = GameObject.Find ("PurchasingManager");
 			PurchasingManager PurchaseManager = PurchasingManagerObject.GetComponent<PurchasingManager> ();
 			PurchaseManager.SupplyDrop(); 
 			GameObject death = (GameObject)Instantiate (DeathEffect, transform.position, transform.rotation); 
 			Destroy (death, 2);
 			Destroy (gameObject);
-		} else if (currentHealth > 0) {
-			currentHealth = (currentHealth - Damage);
 		}
 		
 	}

@@ -353,7 +353,7 @@ public class GameTests : IDisposable
         Engine.Run(30.1f);
         LootZombieStats loot = Object.FindObjectsOfType<LootZombieStats>().Single();
         Assert.Equal(10f, loot.Health);
-        for (int i = 0; i < 5; i++) loot.HitTarget();
+        for (int i = 0; i < 4; i++) loot.HitTarget();
         Assert.False(pm.SupplyDropPanel.activeSelf);
         Press(loot.HitTarget);
         Assert.True(pm.SupplyDropPanel.activeSelf);
