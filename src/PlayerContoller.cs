@@ -329,7 +329,8 @@ public class PlayerContoller : MonoBehaviour
     }
 
      /// <summary>
-     /// Called repeatedly by InvokeRepeating. It stops once the stored count is 1 or less.
+     /// Called repeatedly by InvokeRepeating. It stops once the stored count is 1 or less, and
+     /// at 1 still fires the last round.
      /// </summary>
      public void GunShoot()
      {
@@ -338,14 +339,13 @@ public class PlayerContoller : MonoBehaviour
             
            
 
-            // At exactly 1 this stops without firing. The decrement below still runs, so the last
-            // stored round is spent without a shot.
+            // At exactly 1 this stops, and the shot below still fires the last stored round.
             if(PlayerPrefs.GetInt("LightAmmoQuantity") <= 1)
             {
                 StopShooting();
             }
 
-            else if(PlayerPrefs.GetInt("LightAmmoQuantity") >= 1)
+            if(PlayerPrefs.GetInt("LightAmmoQuantity") >= 1)
             {
                 gun.Shoot();
             }
@@ -362,7 +362,7 @@ public class PlayerContoller : MonoBehaviour
                 StopShooting();
             }
             
-            else if(PlayerPrefs.GetInt("HeavyAmmoQuantity") >= 1)
+            if(PlayerPrefs.GetInt("HeavyAmmoQuantity") >= 1)
             {
                 gun.Shoot();
             }
@@ -378,7 +378,7 @@ public class PlayerContoller : MonoBehaviour
                 StopShooting();
             }
             
-            else if(PlayerPrefs.GetInt("ExplosiveAmmoQuantity") >= 1)
+            if(PlayerPrefs.GetInt("ExplosiveAmmoQuantity") >= 1)
             {
                 gun.Shoot();
             }
@@ -393,7 +393,7 @@ public class PlayerContoller : MonoBehaviour
                 StopShooting();
             }
             
-            else if(PlayerPrefs.GetInt("ShockAmmoQuantity") >= 1)
+            if(PlayerPrefs.GetInt("ShockAmmoQuantity") >= 1)
             {
                 gun.Shoot();
             }
@@ -408,7 +408,7 @@ public class PlayerContoller : MonoBehaviour
                 StopShooting();
             }
             
-            else if(PlayerPrefs.GetInt("FreezeAmmoQuantity") >= 1)
+            if(PlayerPrefs.GetInt("FreezeAmmoQuantity") >= 1)
             {
                 gun.Shoot();
             }
@@ -423,7 +423,7 @@ public class PlayerContoller : MonoBehaviour
                 StopShooting();
             }
             
-            else if(PlayerPrefs.GetInt("FireAmmoQuantity") >= 1)
+            if(PlayerPrefs.GetInt("FireAmmoQuantity") >= 1)
             {
                 gun.Shoot();
             }
