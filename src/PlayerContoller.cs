@@ -313,6 +313,8 @@ public class PlayerContoller : MonoBehaviour
         AutoCheck.interactable = true;
         SemiCheck.interactable = false;
         PlayerPrefs.SetInt("AutoGun", 0);
+        // Ends auto fire still running, which StopShooting leaves alone in semi mode.
+        CancelInvoke();
 
 
     }
