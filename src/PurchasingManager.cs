@@ -333,6 +333,7 @@ public class PurchasingManager : MonoBehaviour
     }
     public void AddKillCoins()
     {
+        KillCounter = PlayerPrefs.GetInt("KillCounter");
         coinCounter =coinCounter + KillCounter;
     }
     public void AddWaveCompletionReward()

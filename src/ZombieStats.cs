@@ -133,8 +133,8 @@ public class ZombieStats : MonoBehaviour
             GameObject PurchasingManager = GameObject.Find("PurchasingManager");
             PurchasingManager purchasingscript = PurchasingManager.GetComponent<PurchasingManager>();
 
-            purchasingscript.AddKillCoins();
             PlayerPrefs.SetInt("KillCounter", ZombieCoinReward);
+            purchasingscript.AddKillCoins();
             ZombiesDead = PlayerPrefs.GetInt("ZombiesDead") + ZombieDeathScore;
             PlayerPrefs.SetInt("ZombiesDead", ZombiesDead);
             GameObject DeathParticle = (GameObject)Instantiate(DeathEffect, transform.position, transform.rotation);
@@ -176,8 +176,8 @@ public class ZombieStats : MonoBehaviour
             GameObject PurchasingManager = GameObject.Find("PurchasingManager");
             PurchasingManager purchasingscript = PurchasingManager.GetComponent<PurchasingManager>();
 
-            purchasingscript.AddKillCoins();
             PlayerPrefs.SetInt("KillCounter", ZombieCoinReward);
+            purchasingscript.AddKillCoins();
             ZombiesDead = PlayerPrefs.GetInt("ZombiesDead") + ZombieDeathScore;
             PlayerPrefs.SetInt("ZombiesDead", ZombiesDead);
             GameObject DeathParticle = (GameObject)Instantiate(DeathEffect, transform.position, transform.rotation);

@@ -319,8 +319,7 @@ public class GameTests : IDisposable
         Play();
         Kill(ZombieAt(-5, 8));
         Kill(ZombieAt(-5, 8));
-        // AddKillCoins pays the reward that the kill before left in PlayerPrefs: none for the first.
-        Assert.Equal(105, pm.coinCounter);
+        Assert.Equal(110, pm.coinCounter);
         Assert.Equal(2, scene.playerStats.Score);
 
         ZombieStats shocked = ZombieHitWith("Shock");
