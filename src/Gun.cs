@@ -15,7 +15,7 @@ public class Gun : MonoBehaviour
     /// </summary>
     public void Shoot()
     {
-        GameObject shot = (GameObject)Instantiate(bullet, transform.position, transform.rotation);
+        GameObject shot = Instantiate(bullet, transform.position, transform.rotation);
         shot.GetComponent<Rigidbody>().velocity = Vector3.up * bulletSpeed;
         Destroy(shot, bulletLifeTime);
     }

@@ -76,7 +76,7 @@ public class LootZombieStats : MonoBehaviour
 			GameObject PurchasingManagerObject = GameObject.Find ("PurchasingManager");
 			PurchasingManager PurchaseManager = PurchasingManagerObject.GetComponent<PurchasingManager> ();
 			PurchaseManager.SupplyDrop(); 
-			GameObject death = (GameObject)Instantiate (DeathEffect, transform.position, transform.rotation); 
+			GameObject death = Instantiate (DeathEffect, transform.position, transform.rotation); 
 			Destroy (death, 2);
 			Destroy (gameObject);
 		}

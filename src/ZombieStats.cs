@@ -137,7 +137,7 @@ public class ZombieStats : MonoBehaviour
             purchasingscript.AddKillCoins();
             ZombiesDead = PlayerPrefs.GetInt("ZombiesDead") + ZombieDeathScore;
             PlayerPrefs.SetInt("ZombiesDead", ZombiesDead);
-            GameObject DeathParticle = (GameObject)Instantiate(DeathEffect, transform.position, transform.rotation);
+            GameObject DeathParticle = Instantiate(DeathEffect, transform.position, transform.rotation);
             // The particle lives 2 seconds regardless of this zombie being destroyed.
             Destroy(DeathParticle, 2);
             Destroy(gameObject);
@@ -180,7 +180,7 @@ public class ZombieStats : MonoBehaviour
             purchasingscript.AddKillCoins();
             ZombiesDead = PlayerPrefs.GetInt("ZombiesDead") + ZombieDeathScore;
             PlayerPrefs.SetInt("ZombiesDead", ZombiesDead);
-            GameObject DeathParticle = (GameObject)Instantiate(DeathEffect, transform.position, transform.rotation);
+            GameObject DeathParticle = Instantiate(DeathEffect, transform.position, transform.rotation);
             Destroy(DeathParticle, 2);
             Destroy(gameObject);
 
@@ -256,7 +256,7 @@ public class ZombieStats : MonoBehaviour
     // Explosive Bullet Damage
     public void ExplosiveDamage()
     {
-        GameObject particleOnHit = (GameObject)Instantiate(ExplosiveBulletEffect, transform.position, transform.rotation);
+        GameObject particleOnHit = Instantiate(ExplosiveBulletEffect, transform.position, transform.rotation);
         currentHealth = currentHealth - Damage;
         // Every tick schedules another StopExploding 3 s out. The first one to fire cancels all
         // ExplosiveDamage and StopExploding invokes, about 3.2 s after the hit.
@@ -282,7 +282,7 @@ public class ZombieStats : MonoBehaviour
     public void ShockDamage()
     {
 
-        GameObject particleOnHit = (GameObject)Instantiate(ShockBulletEffect, transform.position, transform.rotation);
+        GameObject particleOnHit = Instantiate(ShockBulletEffect, transform.position, transform.rotation);
         currentHealth = currentHealth - Damage;
         InvokeRepeating("StopShocking", 3, 1);
         Destroy(particleOnHit, 3);
@@ -307,7 +307,7 @@ public class ZombieStats : MonoBehaviour
         // Bosses get their own particle prefab; damage and timing are the same.
         if (ZombieType != "Boss")
         {
-            GameObject particleOnHit = (GameObject)Instantiate(FreezeBulletEffect, transform.position, transform.rotation);
+            GameObject particleOnHit = Instantiate(FreezeBulletEffect, transform.position, transform.rotation);
 
             currentHealth = currentHealth - Damage;
             InvokeRepeating("StopFreezing", 3, 1);
@@ -315,7 +315,7 @@ public class ZombieStats : MonoBehaviour
         }
         if (ZombieType == "Boss")
         {
-            GameObject particleOnHit = (GameObject)Instantiate(FreezeBulletEffectBoss, transform.position, transform.rotation);
+            GameObject particleOnHit = Instantiate(FreezeBulletEffectBoss, transform.position, transform.rotation);
 
             currentHealth = currentHealth - Damage;
             InvokeRepeating("StopFreezing", 3, 1);
@@ -339,7 +339,7 @@ public class ZombieStats : MonoBehaviour
     public void FireDamage()
     {
 
-        GameObject particleOnHit = (GameObject)Instantiate(FireBulletEffect, transform.position, transform.rotation);
+        GameObject particleOnHit = Instantiate(FireBulletEffect, transform.position, transform.rotation);
 
 
         currentHealth = currentHealth - Damage;

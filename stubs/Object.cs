@@ -11,9 +11,9 @@ namespace UnityEngine
         public string name;
 
         /// <summary>A copy of a GameObject with copies of its components, placed in the scene.</summary>
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
-            GameObject source = (GameObject)original;
+            GameObject source = original as GameObject;
             GameObject copy = new GameObject(source.name + "(Clone)") { tag = source.tag };
             copy.transform.position = position;
             copy.transform.rotation = rotation;
@@ -25,7 +25,7 @@ namespace UnityEngine
                 copy.components.Add(clone);
             }
             copy.SetActive(source.activeSelf);
-            return copy;
+            return copy as T;
         }
 
         /// <summary>Destroys the object at the end of the frame, or that many seconds later in game time.</summary>

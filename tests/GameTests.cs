@@ -39,7 +39,7 @@ public class GameTests : IDisposable
     // A zombie of the current wave, after its Start.
     ZombieStats ZombieAt(float x, float y)
     {
-        GameObject zombie = (GameObject)Object.Instantiate(scene.zombiePrefab, new Vector3(x, y, 0), Quaternion.identity);
+        GameObject zombie = Object.Instantiate(scene.zombiePrefab, new Vector3(x, y, 0), Quaternion.identity);
         Frame();
         return zombie.GetComponent<ZombieStats>();
     }
