@@ -85,10 +85,6 @@ public class PurchasingManager : MonoBehaviour
         {
             PlayerPrefs.SetInt("BaseHealth", 5);
         }
-        else
-        {
-            int baseHealth = PlayerPrefs.GetInt("BaseHealth");
-        }
         BaseHealth = PlayerPrefs.GetInt("BaseHealth");
 
         //COIN
