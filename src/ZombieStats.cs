@@ -41,13 +41,13 @@ public class ZombieStats : MonoBehaviour
         OnFire = false;
         // Start needs an object named ZombieSpawnManager with a ZombieSpawner component, or the
         // next lines throw.
-        GameObject ZoneManager = GameObject.Find("ZombieSpawnManager");
-        ZombieSpawner ZoneScript = ZoneManager.GetComponent<ZombieSpawner>();
+        GameObject ZombieSpawnManager = GameObject.Find("ZombieSpawnManager");
+        ZombieSpawner zombieSpawner = ZombieSpawnManager.GetComponent<ZombieSpawner>();
 
 
         // Health scales with the spawner's loop count, e.g. base 50 at loop 3 gives 150. A loop
         // count of 0 starts the zombie at 0 and it dies on its first Update.
-        Health = Health * ZoneScript.loopCount;
+        Health = Health * zombieSpawner.loopCount;
         currentHealth = Health;
 
     }
@@ -130,8 +130,8 @@ public class ZombieStats : MonoBehaviour
             Dead = true;
             // Death needs a PurchasingManager object in the scene. KillCounter is overwritten with
             // this zombie's reward, while ZombiesDead accumulates.
-            GameObject PurchasingManager = GameObject.Find("PurchasingManager");
-            PurchasingManager purchasingscript = PurchasingManager.GetComponent<PurchasingManager>();
+            GameObject PurchasingManagerObject = GameObject.Find("PurchasingManager");
+            PurchasingManager purchasingscript = PurchasingManagerObject.GetComponent<PurchasingManager>();
 
             PlayerPrefs.SetInt("KillCounter", ZombieCoinReward);
             purchasingscript.AddKillCoins();
@@ -173,8 +173,8 @@ public class ZombieStats : MonoBehaviour
         {
 
             Dead = true;
-            GameObject PurchasingManager = GameObject.Find("PurchasingManager");
-            PurchasingManager purchasingscript = PurchasingManager.GetComponent<PurchasingManager>();
+            GameObject PurchasingManagerObject = GameObject.Find("PurchasingManager");
+            PurchasingManager purchasingscript = PurchasingManagerObject.GetComponent<PurchasingManager>();
 
             PlayerPrefs.SetInt("KillCounter", ZombieCoinReward);
             purchasingscript.AddKillCoins();
