@@ -6,7 +6,7 @@ using Xunit;
 using Object = UnityEngine.Object;
 
 /// <summary>
-/// One test a job, through the example's scene, each from empty PlayerPrefs in a file of its own.
+/// One test per feature, through the example's scene, each from empty PlayerPrefs in a file of its own.
 /// The stand-in's world is static, so these tests stay in one class and run one at a time.
 /// </summary>
 public class GameTests : IDisposable
